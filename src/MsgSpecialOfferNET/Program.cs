@@ -49,7 +49,7 @@ namespace MsgSpecialOfferNET
                     }
                 }
 
-                if (operation == Operation.Install)
+                if (operation == Operation.install)
                 {
                     #region
 

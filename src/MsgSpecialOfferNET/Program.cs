@@ -88,11 +88,11 @@ namespace MsgSpecialOfferNET
 
                     // The feedback page is opened before the counts are reset, so it carries the
                     // figures read from the file.
-                    Process.Start(Uri.EscapeUriString(
+                    Process.Start(new ProcessStartInfo(Uri.EscapeUriString(
                         string.Format(strings.UninstallLinkStatistic,
                         strings.xlsuiteLinkProduct,
                         statistic.Activated.ToString().ToLower(),
-                        statistic.Version, json)));
+                        statistic.Version, json))) { UseShellExecute = true });
 
                     // Reset only when a file was actually read; otherwise Save would create a new
                     // statistic file during uninstall.
@@ -113,8 +113,8 @@ namespace MsgSpecialOfferNET
                     Statistic statistic = Statistic.GetFromFileWhenDeinstall(addin);
                     string json = statistic.GetJSON(false);
 
-                    Process.Start(Uri.EscapeUriString(
-                        string.Format(strings.UninstallLinkWithoutStatistic, strings.xlsuiteLinkProduct)));
+                    Process.Start(new ProcessStartInfo(Uri.EscapeUriString(
+                        string.Format(strings.UninstallLinkWithoutStatistic, strings.xlsuiteLinkProduct))) { UseShellExecute = true });
 
                     if (statistic.ExistsStatisticFile)
                     {

@@ -31,6 +31,16 @@ namespace AddIns.Templates.Statistic
         public const string MergeTableWizard = "Statistic_MergeTableWizard" + version + ext;
 
         /// <summary>
+        /// The multiple merge table wizard, lookups.
+        /// </summary>
+        public const string MultipleMergeTableWizardLookups = "Statistic_MultipleMergeTableWizardLookups" + version + ext;
+
+        /// <summary>
+        /// The multiple merge table wizard, masters.
+        /// </summary>
+        public const string MultipleMergeTableWizardMasters = "Statistic_MultipleMergeTableWizardMasters" + version + ext;
+
+        /// <summary>
         /// The duplicate remover.
         /// </summary>
         public const string DuplicateRemover = "Statistic_DuplicateRemover" + version + ext;
@@ -49,6 +59,11 @@ namespace AddIns.Templates.Statistic
         /// The combine worksheets.
         /// </summary>
         public const string CombineWorksheets = "Statistic_ConsolidateWorksheets" + version + ext;
+
+        /// <summary>
+        /// The combine worksheets after a crash; it shares the file of CombineWorksheets.
+        /// </summary>
+        public const string CombineWorksheetsAfterCrash = "Statistic_ConsolidateWorksheets" + version + ext;
 
         /// <summary>
         /// The copy several sheets.
@@ -244,9 +259,29 @@ namespace AddIns.Templates.Statistic
         public const string TableContent = "Statistic_TableContent" + version + ext;
 
         /// <summary>
+        /// The file name for the Date Time Calculator
+        /// </summary>
+        public const string DateTimeCalculator = "Statistic_DateTimeCalculator" + version + ext;
+
+        /// <summary>
+        /// The file name for the VLookup Wizard
+        /// </summary>
+        public const string VLookupWizard = "Statistic_VLookupWizard" + version + ext;
+
+        /// <summary>
         /// The file name for the Compare Worksheets
         /// </summary>
         public const string CompareWorksheets = "Statistic_CompareWorksheets" + version + ext;
+
+        /// <summary>
+        /// The file name for the Insert Images
+        /// </summary>
+        public const string InsertImages = "Statistic_InsertImages" + version + ext;
+
+        /// <summary>
+        /// The file name for the Date Picker
+        /// </summary>
+        public const string DatePicker = "Statistic_DatePicker" + version + ext;
 
         #endregion
     }

@@ -139,18 +139,59 @@ namespace MsgSpecialOfferNET.Tests
         {
             // With no Excel or OS version the "v" value is the version and ".t:0.0..": 16 more
             // characters with the quotes and braces.
-            Statistic statistic = new Statistic { Start = DateTime.Now, Version = new string('1', 470) };
-            statistic[Addin.MergeTableWizard].Start = 1;
+            Statistic statistic = new Statistic { Start = DateTime.Now, Version = new string('1', 469) };
+            statistic[Addin.TrimSpaces].Start = 1;
 
-            // "mtw":"1.0.0" and its comma take the record to exactly 500 characters.
+            // "cln1":"1.0.0" and its comma take the record to exactly 500 characters.
             Assert.Equal(500, statistic.GetJSON(true).Length);
 
             statistic.Version = new string('1', 467);
-            statistic[Addin.MergeTableWizard].Start = 100000;
+            statistic[Addin.TrimSpaces].Start = 100000;
             statistic[Addin.UlitmateSuite].Start = 1;
 
-            // The mtw entry would take it to 502; the shorter one after it would fit, but is not written.
+            // The cln1 entry would take it to 503; the shorter one after it would fit, but is not written.
             Assert.Equal("{\"v\":\"" + statistic.Version + ".t:0.0..\"}", statistic.GetJSON(true));
+        }
+
+        [Fact]
+        public void GetFromJsonReadsBackWhatGetJsonWrites()
+        {
+            Statistic statistic = new Statistic { Version = "2022.1.3100.5.12", ExcelVersion = "16", OSVersion = "Win10", Activated = true, TrialDays = 30, Start = DateTime.Now.AddDays(-5) };
+            MergeTableStatistic mergeTable = (MergeTableStatistic)statistic[Addin.MergeTableWizard];
+            mergeTable.Start = 10;
+            mergeTable.Step2 = 8;
+            mergeTable.Step6 = 4;
+            mergeTable.Finish = 3;
+            ((ConsolidateWorksheets)statistic[Addin.ConsolidateWorksheets]).Step4 = 2;
+            statistic[Addin.TrimSpaces] = new AddinStatistic(Addin.TrimSpaces, 5, 4) { Crash = 1 };
+            string json = statistic.GetJSON(true);
+
+            Statistic read = Statistic.GetFromJson(json);
+
+            Assert.Equal(("2022.1.3100.5.12", true, 30, 5, "16", "Win10"),
+                (read.Version, read.Activated, read.TrialDays, read.CountDays, read.ExcelVersion, read.OSVersion));
+            Assert.Equal(8, ((MergeTableStatistic)read[Addin.MergeTableWizard]).Step2);
+            Assert.Equal(json, read.GetJSON(true));
+
+            AddinStatistic.ParseJsonProperty("\"cln1\":\"5.4.1\"", out string property, out string value);
+            Assert.Equal(("cln1", "5.4.1"), (property, value));
+        }
+
+        [Fact]
+        public void GetFromJsonReadsTheOldThreePartVersion()
+        {
+            Statistic read = Statistic.GetFromJson("{\"v\":\"5.r.30\"}");
+
+            Assert.Equal(("5", true, 30, ""), (read.Version, read.Activated, read.TrialDays, read.ExcelVersion));
+        }
+
+        [Fact]
+        public void AShortOrMalformedValueLeavesTheLaterStepsAtZero()
+        {
+            Statistic read = Statistic.GetFromJson("{\"v\":\"5.r.30\",\"mtw\":\"10.8.x.6.5.4.3.2\",\"cww3\":\"4.4\"}");
+
+            Assert.Equal("10.8.0.0.0.0.0.0", read[Addin.MergeTableWizard].GetStatisticInfo());
+            Assert.Equal("4.4.0.0.0.0.0", read[Addin.ConsolidateWorksheets].GetStatisticInfo());
         }
     }
 }

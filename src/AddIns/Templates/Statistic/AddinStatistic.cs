@@ -116,8 +116,9 @@ namespace AddIns.Templates.Statistic
 
             Regex r = new Regex(pattern2);
 
-            property = string.Empty;
-            value = string.Empty;
+            Match m = r.Match(jsonRecord);
+            property = m.Groups["key"].Value;
+            value = m.Groups["value"].Value;
 
             return string.Empty;
         }
@@ -128,11 +129,24 @@ namespace AddIns.Templates.Statistic
         }
 
         /// <summary>
-        /// The base record parses nothing; only subclasses restore counters from the value string.
+        /// Restores Start, Finish and Crash from the value string that GetStatisticInfo writes.
         /// </summary>
         public virtual void ParseJsonStatisticInfo(string value)
         {
-            // ignore
+            // Zeroed first so a short or malformed value leaves the remaining fields at zero.
+            Start = 0;
+            Finish = 0;
+            Crash = 0;
+
+            var parts = value.Split(Delimiter);
+
+            try
+            {
+                Start = Convert.ToInt32(parts[0]);
+                Finish = Convert.ToInt32(parts[1]);
+                Crash = Convert.ToInt32(parts[2]);
+            }
+            catch { }
         }
 
         public virtual string GetStatisticInfo()

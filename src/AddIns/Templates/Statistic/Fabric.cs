@@ -31,11 +31,15 @@ namespace AddIns.Templates.Statistic
         }
 
         /// <summary>
-        /// Returns the base type for every add-in; the subclass overrides apply only to instances
-        /// created elsewhere, such as those loaded from XML.
+        /// Returns the record with steps for MergeTableWizard and ConsolidateWorksheets, the base
+        /// type for every other add-in.
         /// </summary>
         public static AddinStatistic Get(Addin addin)
         {
+            if (addin == Addin.MergeTableWizard)
+                return new MergeTableStatistic(addin);
+            if (addin == Addin.ConsolidateWorksheets)
+                return new ConsolidateWorksheets(addin);
             return new AddinStatistic(addin);
         }
 

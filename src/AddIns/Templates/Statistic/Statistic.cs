@@ -380,9 +380,9 @@ namespace AddIns.Templates.Statistic
 
         public void ParseJSON(string json)
         {
-            // Keys other than "id" and "v" must be Addin member names; any other key makes
-            // Enum.Parse throw out of this method.
-            string pattern = @"(?:\""|\')(?<key>[^""]*)(?:\""|\')(?=:)(?:\:\s*)(?:\""|\')?(?<value>true|false|[0-9a-zA-Z\+\-\,\|_\.\$]*)";
+            // Keys other than "id" and "v" must be add-in codes (the Addin members' StringValue);
+            // any other key throws out of this method.
+            string pattern = @"(?:\""|\')(?<key>[^""]*)(?:\""|\')(?=:)(?:\:\s*)(?:\""|\')?(?<value>true|false|[0-9a-zA-Z\+\-\,\|_\.\$\:]*)";
 
             Regex r = new Regex(pattern);
 
@@ -400,7 +400,7 @@ namespace AddIns.Templates.Statistic
                         SetVersionTrialTrialDays(value);
                         break;
                     default:
-                        Addin addin = (Addin)Enum.Parse(typeof(Addin), key);
+                        Addin addin = Enum.GetValues(typeof(Addin)).Cast<Addin>().First(a => StringEnum.GetStringValue(a) == key);
                         AddinStatistic addinStatistic = Fabric.Get(addin);
                         addinStatistic.ParseJsonStatisticInfo(value);
                         Addins[addin] = addinStatistic;
@@ -453,9 +453,9 @@ namespace AddIns.Templates.Statistic
             {
                 var vparts = value.Split(Delimiter);
 
-                if (vparts.Length == 7)
+                if (vparts.Length == 9)
                 {
-                    Version = vparts[0] + vparts[1] + vparts[2] + vparts[3] + vparts[4];
+                    Version = string.Join(Delimiter.ToString(), vparts, 0, 5);
                     var act_trial = vparts[5].Split(':');
                     Activated = act_trial[0] == "r" ? true : false;
                     TrialDays = Convert.ToInt32(act_trial[1]);

@@ -132,6 +132,12 @@ namespace MsgSpecialOfferNET.Tests
 
             Assert.IsType<MergeTableStatistic>(loaded[Addin.MergeTableWizard]);
             Assert.Equal(statistic.GetJSON(true), loaded.GetJSON(true));
+
+            // A member written after the Addins element is read too.
+            Statistic reordered = (Statistic)ReadWriteSerializeHelper.GetFromString(
+                "<Statistic><Addins><item><key><Addin>TrimSpaces</Addin></key><value><AddinStatistic><Start>2</Start></AddinStatistic></value></item></Addins>" +
+                "<HardwareID>board</HardwareID></Statistic>", typeof(Statistic));
+            Assert.Equal(("board", 2), (reordered.HardwareID, reordered[Addin.TrimSpaces].Start));
         }
 
         [Fact]

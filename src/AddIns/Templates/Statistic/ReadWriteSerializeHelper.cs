@@ -38,9 +38,9 @@ namespace AddIns.Templates.Statistic
             ns.Add(string.Empty, string.Empty); 
 
             XmlSerializer xmlSerializer = new XmlSerializer(sender.GetType());
-            // StreamWriter takes the path on its own and creates the file or truncates an existing
-            // one, using UTF-8.
-            using (TextWriter writer = new StreamWriter(filePath))
+            // Without overwrite, CreateNew throws when the file exists instead of truncating it;
+            // the text is written as UTF-8.
+            using (TextWriter writer = new StreamWriter(new FileStream(filePath, overwrite ? FileMode.Create : FileMode.CreateNew)))
             {
                 xmlSerializer.Serialize(writer, sender, ns);
             }

@@ -57,6 +57,10 @@ namespace AddIns.Templates.Statistic
                 reader.MoveToContent();
                 reader.ReadEndElement();
             }
+
+            // Consumes the dictionary's own end element, so the enclosing object reads on from
+            // its next member.
+            reader.ReadEndElement();
         }
 
         public void WriteXml(XmlWriter writer)

@@ -112,9 +112,9 @@ namespace AddIns.Templates.Statistic
 
         public static string ParseJsonProperty(string jsonRecord, out string property, out string value)
         {
-            string pattern2 = @"(?:\""|\')(?<key>[^""]*)(?:\""|\')(?=:)(?:\:\s*)(?:\""|\')?(?<value>true|false|[0-9a-zA-Z\+\-\,\.\$]*)";
+            string pattern = @"(?:\""|\')(?<key>[^""]*)(?:\""|\')(?=:)(?:\:\s*)(?:\""|\')?(?<value>true|false|[0-9a-zA-Z\+\-\,\.\$]*)";
 
-            Regex r = new Regex(pattern2);
+            Regex r = new Regex(pattern);
 
             Match m = r.Match(jsonRecord);
             property = m.Groups["key"].Value;

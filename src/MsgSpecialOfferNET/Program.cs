@@ -111,7 +111,6 @@ namespace MsgSpecialOfferNET
                     #region
 
                     Statistic statistic = Statistic.GetFromFileWhenDeinstall(addin);
-                    string json = statistic.GetJSON(false);
 
                     Process.Start(new ProcessStartInfo(Uri.EscapeUriString(
                         string.Format(strings.UninstallLinkWithoutStatistic, strings.xlsuiteLinkProduct))) { UseShellExecute = true });
